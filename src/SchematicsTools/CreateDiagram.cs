@@ -1,0 +1,218 @@
+using System;
+using System.Xml;
+using System.Reflection;
+using System.IO;
+
+namespace ESRI.ArcGIS.SchematicsTools
+{
+    /// <summary>
+    /// Class for creating a schematic diagram
+    /// </summary>
+    public class CreateDiagram : ESRI.ArcGIS.Geoprocessor.IGPProcess
+    {
+        #region Fields
+        private String m_ToolboxDirectory;
+        private Object[] m_gpParameters;
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Class contructor
+        /// </summary>
+        public CreateDiagram()
+        {
+            m_gpParameters = new Object[6];
+            m_ToolboxDirectory = ResolveDirectory();
+        }
+
+        /// <summary>
+        /// Class contructor
+        /// </summary>
+        /// <param name="out_location">out_location</param>
+        /// <param name="out_name">out_name</param>
+        /// <param name="diagram_type">diagram_type</param>
+        public CreateDiagram(object out_location, string out_name, string diagram_type)
+        {
+            m_gpParameters = new Object[6];
+            m_ToolboxDirectory = ResolveDirectory();
+
+            this.out_location = out_location;
+            this.out_name = out_name;
+            this.diagram_type = diagram_type;
+        }
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// Gets or sets value to out_location
+        /// </summary>
+        public object out_location
+        {
+            get
+            {
+                return m_gpParameters[0];
+            }
+            set
+            {
+                m_gpParameters[0] = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value to out_name
+        /// </summary>
+        public string out_name
+        {
+            get
+            {
+                return m_gpParameters[1] as string;
+            }
+            set
+            {
+                m_gpParameters[1] = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value to diagram_type
+        /// </summary>
+        public string diagram_type
+        {
+            get
+            {
+                return m_gpParameters[2] as string;
+            }
+            set
+            {
+                m_gpParameters[2] = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value to in_data
+        /// </summary>
+        public object in_data
+        {
+            get
+            {
+                return m_gpParameters[3];
+            }
+            set
+            {
+                m_gpParameters[3] = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value to builder_options
+        /// </summary>
+        public string builder_options
+        {
+            get
+            {
+                return m_gpParameters[4] as string;
+            }
+            set
+            {
+                m_gpParameters[4] = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets value to out_diagram
+        /// </summary>
+        public object out_diagram
+        {
+            get
+            {
+                return m_gpParameters[5];
+            }
+            set
+            {
+                m_gpParameters[5] = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the Toolbox directory
+        /// </summary>
+        public string ToolboxDirectory
+        {
+            get
+            {
+                return m_ToolboxDirectory;
+            }
+            set
+            {
+                m_ToolboxDirectory = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets the Toolbox name
+        /// </summary>
+        public string ToolboxName
+        {
+            get
+            {
+                return "Schematics Tools.tbx";
+            }
+        }
+
+        /// <summary>
+        /// Gets the tool name
+        /// </summary>
+        public string ToolName
+        {
+            get
+            {
+                return "CreateDiagram";
+            }
+        }
+
+        /// <summary>
+        /// Gets the tool alias name
+        /// </summary>
+        public string Alias
+        {
+            get
+            {
+                return "schematics";
+            }
+        }
+
+        /// <summary>
+        /// Gets parameters
+        /// </summary>
+        public object[] ParameterInfo
+        {
+            get
+            {
+                return m_gpParameters;
+            }
+        }
+        #endregion
+
+        #region Methods
+        private string ResolveDirectory()
+        {
+            string directory = "[SYSTEMTOOLBOXLOCATION]";
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            string assemblyLocation = assembly.Location + ".config";
+
+            FileInfo configFile = new FileInfo(assemblyLocation);
+            if (configFile.Exists == true)
+            {
+                XmlDocument xEx = new XmlDocument();
+                xEx.XmlResolver = null;
+                xEx.Load(assemblyLocation);
+                XmlNode toolboxNode = xEx.SelectSingleNode("configuration/toolbox");
+                if (toolboxNode != null)
+                    directory = toolboxNode.Attributes["directory"].Value;
+            }
+
+            return directory;
+        }
+        #endregion
+    }
+}
