@@ -157,10 +157,10 @@ namespace ESRI.ArcGIS.SchematicsTools
             FileInfo configFile = new FileInfo(assemblyLocation);
             if (configFile.Exists == true)
             {
-                XmlDocument xEx = new XmlDocument();
-                xEx.XmlResolver = null;
-                xEx.Load(assemblyLocation);
-                XmlNode toolboxNode = xEx.SelectSingleNode("configuration/toolbox");
+                XmlDocument configDocument = new XmlDocument();
+                configDocument.XmlResolver = null;
+                configDocument.Load(assemblyLocation);
+                XmlNode toolboxNode = configDocument.SelectSingleNode("configuration/toolbox");
                 if (toolboxNode != null)
                     directory = toolboxNode.Attributes["directory"].Value;
             }
