@@ -198,14 +198,14 @@ namespace ESRI.ArcGIS.SchematicsTools
         {
             string directory = "[SYSTEMTOOLBOXLOCATION]";
             Assembly assembly = Assembly.GetExecutingAssembly();
-            string assemblyLocation = assembly.Location + ".config";
+            string configPath = assembly.Location + ".config";
 
-            FileInfo configFile = new FileInfo(assemblyLocation);
+            FileInfo configFile = new FileInfo(configPath);
             if (configFile.Exists == true)
             {
                 XmlDocument configDocument = new XmlDocument();
                 configDocument.XmlResolver = null;
-                configDocument.Load(assemblyLocation);
+                configDocument.Load(configPath);
                 XmlNode toolboxNode = configDocument.SelectSingleNode("configuration/toolbox");
                 if (toolboxNode != null)
                     directory = toolboxNode.Attributes["directory"].Value;
